@@ -77,7 +77,6 @@ namespace BelteTo.Tests
                 Signatures = { new Signature { FullName = "Ann Lee" }, new Signature { FullName = "Bo Park" } },
             });
             db.SaveChanges();
-            AddAuthorization();
 
             IRenderedComponent<LogsByIdPatrol> page = Render<LogsByIdPatrol>();
             page.WaitForAssertion(() => Assert.Equal(4, page.FindAll("tbody tr").Count));
