@@ -110,11 +110,11 @@ namespace BelteTo.Pages
                 .Include(pl => pl.Signatures)
                 .Include(pl => pl.SupplyLogs)
                 .Include(pl => pl.PatrolTime)
-                .FirstOrDefaultAsync(pl => pl.Id == 14002);
-            // If no log has that Id, FirstOrDefaultAsync returns null and this line throws. The
-            // same happens if PatrolTime was not found.
+                .FirstOrDefaultAsync(pl => pl.Id == 14002) ?? new PatrolLog();
+            // With no such log the page keeps an empty one, and a log with no PatrolTime prints an
+            // empty line.
             Console.WriteLine(signatures.Signatures.Count);
-            Console.WriteLine((object)signatures.PatrolTime.ArrivalTime);
+            Console.WriteLine((object)signatures.PatrolTime?.ArrivalTime);
             foreach (SupplyLog oenSign in signatures.SupplyLogs)
             {
                 Console.WriteLine(oenSign.Type);

@@ -86,6 +86,18 @@ namespace BelteTo.Tests
         }
 
         [Fact]
+        public async Task LogsByIdPatrolServesWithoutLog14002OrItsPatrolTime()
+        {
+            HttpClient client = app.CreateClient();
+            Assert.Equal(HttpStatusCode.OK, (await client.GetAsync("/logsByIdPatrol")).StatusCode);
+
+            ApplicationDbContext db = NewDbContext();
+            db.PatrolLogs.Add(new PatrolLog { Id = 14002, Signatures = { new Signature { FullName = "Ann Lee" } } });
+            db.SaveChanges();
+            Assert.Contains("<td>Ann Lee</td>", await client.GetStringAsync("/logsByIdPatrol"));
+        }
+
+        [Fact]
         public void ModalShowsTheSavedMessage()
         {
             Assert.Equal("Changes Has Been Saved", Render<Modal>().Find("#popup1.overlay .content").TextContent);
