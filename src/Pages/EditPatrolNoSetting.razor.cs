@@ -118,8 +118,7 @@ namespace BelteTo.Pages
                         authorizedBuilder.OpenElement(24, "p");
                         authorizedBuilder.AddAttribute(25, "class", "font-weight-bold");
                         authorizedBuilder.AddContent(26, "Old Patrol Log No: ");
-                        // oldValue is captured once at load and is not refreshed after a save.
-                        // After several saves it still shows the value the page opened with.
+                        // oldValue is the value that the last save replaced.
                         authorizedBuilder.AddContent(27, oldValue);
                         authorizedBuilder.CloseElement();
                         authorizedBuilder.AddMarkupContent(28, "\r\n                ");
@@ -162,7 +161,7 @@ namespace BelteTo.Pages
                 _dbContext.Add(patrolNoSetting);
                 await _dbContext.SaveChangesAsync();
             }
-            // Keeps the value as loaded so it can be shown next to the new one after saving.
+            // Keeps the value as loaded; each save sets it to the value that save replaces.
             oldValue = patrolNoSetting.Value;
             patrolSettingModel.Value = patrolNoSetting?.Value ?? "4000";
         }
@@ -174,6 +173,7 @@ namespace BelteTo.Pages
         private async Task HandleValidSubmitAsync()
         {
             Setting patrolNoSetting = await _dbContext.Settings.FindAsync(patrolSettingModel.Key);
+            oldValue = patrolNoSetting.Value;
             patrolNoSetting.Value = patrolSettingModel.Value;
             await _dbContext.SaveChangesAsync();
             // Switches on the old/new summary for the render that follows this handler.
