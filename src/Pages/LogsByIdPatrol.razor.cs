@@ -52,7 +52,7 @@ namespace BelteTo.Pages
         /// Starts as an empty PatrolLog so the first render, before OnInitializedAsync finishes,
         /// can loop over its Signatures.
         /// </summary>
-        private PatrolLog signatures = new PatrolLog();
+        private PatrolLog patrolLog = new PatrolLog();
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -78,12 +78,12 @@ namespace BelteTo.Pages
             builder.OpenElement(13, "tbody");
             // One row per signature. The first cell repeats the log's PatrolNo rather than a row
             // index, and the last two cells are fixed text.
-            foreach (BelteTo.Data.Signature signature in signatures.Signatures)
+            foreach (BelteTo.Data.Signature signature in patrolLog.Signatures)
             {
                 builder.OpenElement(14, "tr");
                 builder.OpenElement(15, "th");
                 builder.AddAttribute(16, "scope", "row");
-                builder.AddContent(17, signatures.PatrolNo);
+                builder.AddContent(17, patrolLog.PatrolNo);
                 builder.CloseElement();
                 builder.AddMarkupContent(18, "\r\n        ");
                 builder.OpenElement(19, "td");
@@ -106,18 +106,18 @@ namespace BelteTo.Pages
             // The Include calls load the related collections and PatrolTime in the same query,
             // because the page reads them without any further loading. The query looks for the log
             // with Id 14002 only.
-            signatures = await _dbContext.PatrolLogs
+            patrolLog = await _dbContext.PatrolLogs
                 .Include(pl => pl.Signatures)
                 .Include(pl => pl.SupplyLogs)
                 .Include(pl => pl.PatrolTime)
                 .FirstOrDefaultAsync(pl => pl.Id == 14002) ?? new PatrolLog();
             // With no such log the page keeps an empty one, and a log with no PatrolTime prints an
             // empty line.
-            Console.WriteLine(signatures.Signatures.Count);
-            Console.WriteLine((object)signatures.PatrolTime?.ArrivalTime);
-            foreach (SupplyLog oenSign in signatures.SupplyLogs)
+            Console.WriteLine(patrolLog.Signatures.Count);
+            Console.WriteLine((object)patrolLog.PatrolTime?.ArrivalTime);
+            foreach (SupplyLog supplyLog in patrolLog.SupplyLogs)
             {
-                Console.WriteLine(oenSign.Type);
+                Console.WriteLine(supplyLog.Type);
             }
         }
     }
