@@ -82,7 +82,7 @@ namespace BelteTo.Pages
                     authorizedBuilder.AddMarkupContent(6, "<h1>Edit Patrol Log</h1>");
 
                     authorizedBuilder.OpenComponent<EditForm>(7);
-                    authorizedBuilder.AddAttribute(8, "Model", (object)patrolSettingModel);
+                    authorizedBuilder.AddAttribute(8, "Model", patrolSettingModel);
                     // The submit handler runs only after DataAnnotationsValidator accepts the
                     // model, so any rules on PatrolNoSettingDto gate the save.
                     authorizedBuilder.AddAttribute(9, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, HandleValidSubmitAsync));

@@ -114,7 +114,7 @@ namespace BelteTo.Pages
             // With no such log the page keeps an empty one, and a log with no PatrolTime prints an
             // empty line.
             Console.WriteLine(patrolLog.Signatures.Count);
-            Console.WriteLine((object)patrolLog.PatrolTime?.ArrivalTime);
+            Console.WriteLine(patrolLog.PatrolTime?.ArrivalTime);
             foreach (SupplyLog supplyLog in patrolLog.SupplyLogs)
             {
                 Console.WriteLine(supplyLog.Type);
