@@ -155,8 +155,7 @@ namespace BelteTo.Pages
             Setting patrolNoSetting = await _dbContext.Settings.FindAsync(patrolSettingModel.Key);
             if (patrolNoSetting == null)
             {
-                // Starting value for a fresh database, for example 4000 here with the old and new
-                // values both showing "4000" until edited.
+                // Starting value for a fresh database.
                 patrolNoSetting = new Setting { Key = patrolSettingModel.Key, Value = "4000" };
                 _dbContext.Add(patrolNoSetting);
                 await _dbContext.SaveChangesAsync();
